@@ -67,15 +67,15 @@ public class AppSettings
 		global::AppSettings.activeConfig = config;
 		// The && means the GameCore check only runs for demo configs. A non-demo config only
 		// replaces the stored value.
-		if (config.isDemo && global::GameCore.GetInstanceD().cwy().emy("OnSlotStateChangeTo "))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot("OnSlotStateChangeTo "))
 		{
-			global::GameCore.Instance2.GetWebViewG().enk("false");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("false");
 		}
 	}
 
 	public static string GetIdsTimestamp()
 	{
-		return global::IdsSetting.Instance.lĞfkĦ();
+		return global::IdsSetting.Instance.Flurry;
 	}
 
 	/// <summary>
@@ -85,18 +85,18 @@ public class AppSettings
 	public static void ApplyCasinoConfig(global::Config config)
 	{
 		global::AppSettings.activeConfig = config;
-		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.enm("CASINO"))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot("CASINO"))
 		{
-			global::GameCore.Instance2.WebViewProperty.ēØÜzN("CASINO");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("CASINO");
 		}
 	}
 
 	public static void ApplyCreditsConfig(global::Config config)
 	{
 		global::AppSettings.activeConfig = config;
-		if (config.isDemo && global::GameCore.GetInstance().GetMainWebView().emy(" "))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot(" "))
 		{
-			global::GameCore.Instance2.GetWebView().eob("setting credits = ");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("setting credits = ");
 		}
 	}
 
@@ -111,7 +111,7 @@ public class AppSettings
 
 	public static string GetIdsValue()
 	{
-		return global::IdsSetting.dla().ZĞĢėĿ();
+		return global::IdsSetting.Instance.GameConfig;
 	}
 
 	/// <summary>
@@ -130,9 +130,9 @@ public class AppSettings
 	public static void ApplySpinConfig(global::Config config)
 	{
 		global::AppSettings.activeConfig = config;
-		if (config.isDemo && global::GameCore.GetInstanceB().GetWebViewD().enu("access"))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot("access"))
 		{
-			global::GameCore.GetInstance().GetWebViewD().eob("OnSpinDone Callback");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("OnSpinDone Callback");
 		}
 	}
 
@@ -144,29 +144,29 @@ public class AppSettings
 	public static void ApplyPopupConfig(global::Config config)
 	{
 		global::AppSettings.activeConfig = config;
-		if (config.isDemo && global::GameCore.GetInstanceB().GetWebViewG().üdŃħs("Popup"))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot("Popup"))
 		{
-			global::GameCore.Instance2.cwy().ĭPkêķ("GAMESTATE_CHANGE");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("GAMESTATE_CHANGE");
 		}
 	}
 
 	public static void ApplyLocationConfig(global::Config config)
 	{
 		global::AppSettings.activeConfig = config;
-		if (config.isDemo && global::GameCore.GetInstanceB().GetNameWebView().enm("l"))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot("l"))
 		{
-			global::GameCore.GetInstance().GetWebView().ĭPkêķ("setTrackLocationEnabled");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("setTrackLocationEnabled");
 		}
 	}
 
 	public static string GetPrimaryIdsValue()
 	{
-		return global::IdsSetting.dnv().dmf();
+		return global::IdsSetting.Instance.KeyConfig;
 	}
 
 	public static string GetSecondaryIdsValue()
 	{
-		return global::IdsSetting.dod().dky();
+		return global::IdsSetting.Instance.KeyForData;
 	}
 
 	public static int ElapsedSinceOffset()
@@ -196,9 +196,9 @@ public class AppSettings
 	public static void ApplyCustomConfig(global::Config config)
 	{
 		global::AppSettings.activeConfig = config;
-		if (config.isDemo && global::GameCore.GetInstanceC().GetMainWebView().enm("\"INFINITY\""))
+		if (config.isDemo && global::GameCore.Instance2.WebViewProperty.HasSlot("\"INFINITY\""))
 		{
-			global::GameCore.GetInstanceB().GetWebViewB().ĭPkêķ("Using custom method ");
+			global::GameCore.Instance2.WebViewProperty.CloseSlot("Using custom method ");
 		}
 	}
 }

@@ -414,19 +414,19 @@ public class PayloadDecoder
     public static void EncryptAndWriteAll()
     {
         DecodeHandler handler;
-        // Text that ParsedJson reports as null is written back unchanged. Any other text is
+        // Text that SimpleJSON reports as null is written back unchanged. Any other text is
         // encrypted with KeyForData before writing.
         handler = new DecodeHandler(delegate (string text)
         {
             string result = string.Empty;
-            ParsedJson parsed = ParsedJson.Create(text, -2, false, false);
+            SimpleJSON.JSONNode parsed = SimpleJSON.JSON.Parse(text);
             if (parsed.IsNull)
             {
                 result = text;
             }
             else
             {
-                result = TripleDesCodec.Encrypt(text.ToString(), IdsSetting.Instance.KeyForData);
+                result = TripleDesCodec.EncryptText(text.ToString(), IdsSetting.Instance.KeyForData);
             }
             return result;
         });
@@ -437,7 +437,7 @@ public class PayloadDecoder
     {
         // GetFields returns fields in no guaranteed order, so the last resource processed is not
         // fixed. That last resource alone decides a ValidationState result.
-        FieldInfo[] array = GetConstantFields(typeof(ResourceNames));
+        FieldInfo[] array = GetConstantFields(typeof(ResourcePaths));
         FieldInfo[] array2 = array;
         foreach (FieldInfo fieldInfo in array2)
         {
@@ -489,7 +489,7 @@ public class PayloadDecoder
 
     private static void ProcessJsonResources(DecodeHandler handler, bool writeFiles = true)
     {
-        FieldInfo[] array = GetConstantFields(typeof(ResourceNames));
+        FieldInfo[] array = GetConstantFields(typeof(ResourcePaths));
         foreach (FieldInfo fieldInfo in array)
         {
 			UnityEngine.TextAsset textAsset = UnityEngine.Resources.Load(fieldInfo.GetRawConstantValue().ToString()) as UnityEngine.TextAsset;
@@ -555,13 +555,13 @@ public class PayloadDecoder
     }
 
     /// <summary>
-    /// Mirror of the rule in EncryptAndWriteAll. Text ParsedJson reports as non-null is returned as
+    /// Mirror of the rule in EncryptAndWriteAll. Text SimpleJSON reports as non-null is returned as
     /// is, and only text it reports as null is decrypted with KeyForData.
     /// </summary>
-    private static string DecodeIfEncrypted(string text)
+    public static string DecodeIfEncrypted(string text)
     {
         string result = string.Empty;
-        ParsedJson parsed = ParsedJson.Create(text, -2, false, false);
+        SimpleJSON.JSONNode parsed = SimpleJSON.JSON.Parse(text);
         if (!parsed.IsNull)
         {
             result = text;
@@ -606,9 +606,9 @@ public class PayloadDecoder
 
     public static string DecodeWithSecondaryKey(string text)
     {
-        // Uses DecryptMatchResult and the alternate key from LoadInstanceE, not the KeyForData
+        // Uses DecryptUserProfile and KeyConfig from IdsSetting.Instance, not the KeyForData
         // path used by DecodeForData.
-        return TripleDesCodec.DecryptMatchResult(text, IdsSetting.LoadInstanceE().KeyForDataAlt());
+        return TripleDesCodec.DecryptUserProfile(text, IdsSetting.Instance.KeyConfig);
     }
 
     public static void ScanJsonFiles()
@@ -633,7 +633,7 @@ public class PayloadDecoder
 		internal string CheckCandidate04(string text)
 		{
 			string result = string.Empty;
-			ParsedJson parsed = ParsedJson.Create(text, -118, false, true);
+			SimpleJSON.JSONNode parsed = SimpleJSON.JSON.Parse(text);
 			passed = parsed.IsNull;
 			return text;
 		}
@@ -641,7 +641,7 @@ public class PayloadDecoder
 		internal string CheckCandidate07(string text)
 		{
 			string result = string.Empty;
-			ParsedJson parsed = ParsedJson.Create(text, -2, false, false);
+			SimpleJSON.JSONNode parsed = SimpleJSON.JSON.Parse(text);
 			passed = parsed.IsNull;
 			return text;
 		}
@@ -649,7 +649,7 @@ public class PayloadDecoder
 		internal string CheckCandidate09(string text)
 		{
 			string result = string.Empty;
-			ParsedJson parsed = ParsedJson.Create(text, 99, false, true);
+			SimpleJSON.JSONNode parsed = SimpleJSON.JSON.Parse(text);
 			passed = parsed.IsNull;
 			return text;
 		}

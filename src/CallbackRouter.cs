@@ -5,9 +5,9 @@ public class CallbackRouter
 	public static void ApplyGameConfig(SourceLabel response)
 	{
 		Config config = null;
-		if (response.StatusCode == HttpStatusCode.OK) {
-			string json = PayloadDecoder.Decode(response.Label);
-			JsonNode node = JsonNode.Parse(json, -2, false, false);
+		if (response.Status == HttpStatusCode.OK) {
+			string json = PayloadDecoder.DecodeConfigValue(response.Label);
+			SimpleJSON.JSONNode node = SimpleJSON.JSON.Parse(json);
 			if (!node.IsNull) {
 				if (node.HasKey("game")) {
 					config = GameDataLoader.ParseConfigEight(node["game"].ToString());
@@ -26,7 +26,7 @@ public class CallbackRouter
 				Debug.LogError("[init] config is null");
 			}
 		} else {
-			Debug.LogError("[init] status " + response.StatusCode);
+			Debug.LogError("[init] status " + response.Status);
 		}
 		// Reached on every failure path too, publishing a null config.
 		EventBus.Publish04(EventBus.LoadMainConfigEvent, config);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using Object = UnityEngine.Object;
 
 // GUI Manager - data structure for hold the Game Objects in the Editor so it doesn't have to search for them.

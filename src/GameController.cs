@@ -1,4 +1,3 @@
-using DG.Tweening;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -31,8 +30,8 @@ public class GameController : MonoBehaviour
 
     private void SetItemLayout(RectTransform c, int count)
     {
-        c.anchoredPosition = layout.GetAnchoredPosition(count);
-        c.sizeDelta = layout.GetSizeDelta();
+        c.anchoredPosition = layout.GetItemPosition(count);
+        c.sizeDelta = layout.GetContentOffset();
     }
 
     private void ApplyItemViewParams(List<ItemViewParam> items)
@@ -78,7 +77,7 @@ public class GameController : MonoBehaviour
             return;
         }
 
-        layout = new Layout();
+        layout = new GridLayoutCalculator();
         coinsView.Initialization(GameCore.Instance2.UserInfoProperty.GetBalance());
         EventBus.AddSubscriber09(EventBus.OrientationChangeEvent, new EventBus.EventCallback(OnOrientationChanged));
         EventBus.AddSubscriber09(EventBus.GameStateChangeEvent, new EventBus.EventCallback(OnSceneChanged));
@@ -92,10 +91,10 @@ public class GameController : MonoBehaviour
         ApplyItemViewParams(GameDataLoader.LoadItemViewParamsFive(data));
         root.FindChild("background/front").GetComponent<Image>().sprite = data == Orientation.Landscape ? backs[0] : backs[1];
 
-        // The panel height comes from the layout's correction for the game count, negated, so the
-        // scroll area fits every tile; it must follow SetSlotLayout so it uses the new slot
-        // layout.
-        scrollPanel.sizeDelta = new Vector2(scrollPanel.sizeDelta.x, (float)-layout.LayoutCorrection(games.Count));
+        // The panel height comes from the layout's content bottom for the game count, negated,
+        // so the scroll area fits every tile; it must follow SetSlotLayout so it uses the new
+        // slot layout.
+        scrollPanel.sizeDelta = new Vector2(scrollPanel.sizeDelta.x, (float)-layout.GetContentBottom(games.Count));
         PopulateGames(data);
     }
 

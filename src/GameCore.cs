@@ -22,8 +22,8 @@ public class GameCore : MonoBehaviour
         {
             if (userInfo == null)
             {
-                userInfo = PreferencesStore.LoadUserInfo();
-                UserRepository.SetUserInfo(userInfo);
+                userInfo = PreferencesStore.LoadUserInfoTrimmed();
+                UserRepository.BindWallet(userInfo);
             }
             return userInfo;
         }
@@ -90,7 +90,7 @@ public class GameCore : MonoBehaviour
 
     private void ApplyDeviceOrentation()
     {
-        deviceOrentationEvent = Screen.width > Screen.height ? Orientation.Horizontal : Orientation.Vertical;
+        deviceOrentationEvent = Screen.width > Screen.height ? Orientation.Landscape : Orientation.Portrait;
         prewDiviceOrentation = new Vector2(Screen.width, Screen.height);
         EventBus.Publish04(EventBus.OrientationChangeEvent, deviceOrentationEvent);
     }
@@ -101,14 +101,14 @@ public class GameCore : MonoBehaviour
 
         isTest = true;
 
-        SceneRouter.Initialization(null);
+        SceneRouter.InitInstallFlag(null);
         managers.Initialization();
-        AnalyticsTracker.Initialization();
-        ErrorReporter.Initialization();
+        AnalyticsTracker.InitSystemProperty();
+        ErrorReporter.SaveReferrerInit();
 
         PaymentManager.Instance.Initialization();
 
-        SceneRouter.LoadStartScene();
+        SceneRouter.SubscribeSessionHandlers();
 
         Analytics.Flurry.Instance.StartSession(IdsSetting.Instance.Flurry, IdsSetting.Instance.Flurry);
     }
@@ -132,9 +132,9 @@ public class GameCore : MonoBehaviour
         {
             if (CurrentScene == SceneKind.Slots || CurrentScene == SceneKind.Game)
             {
-                if (InternetChecker.IsInternet() && WebViewProperty.IsOpened("GAME"))
+                if (InternetChecker.IsInternet() && WebViewProperty.HasSlot("GAME"))
                 {
-                    WebViewProperty.Close("GAME");
+                    WebViewProperty.CloseSlot("GAME");
                     CurrentScene = SceneKind.Lobby;
                 }
             }
@@ -148,7 +148,7 @@ public class GameCore : MonoBehaviour
     {
         if (paused)
         {
-            PreferencesStore.SaveUserInfo(UserInfoProperty);
+            PreferencesStore.StoreUserInfo(UserInfoProperty);
             PlayerPrefs.Save();
         }
         else
@@ -160,7 +160,7 @@ public class GameCore : MonoBehaviour
 
     private void OnApplicationQuit()
     {
-        PreferencesStore.SaveUserInfo(UserInfoProperty);
+        PreferencesStore.StoreUserInfo(UserInfoProperty);
         PlayerPrefs.Save();
     }
 
@@ -176,7 +176,7 @@ public class GameCore : MonoBehaviour
 
         if (AppSettings.LastMessage != string.Empty)
         {
-            WebViewProperty.Open("PUSH", string.Concat(AppSettings.LastMessage.Trim(), "&subId=", OneSignalController.PlayerId), null, null, false);
+            WebViewProperty.OpenSlot("PUSH", string.Concat(AppSettings.LastMessage.Trim(), "&subId=", OneSignalController.PlayerId), null, null, false);
             AppSettings.LastMessage = string.Empty;
         }
         else
@@ -185,7 +185,7 @@ public class GameCore : MonoBehaviour
             string url = Instance2.UserInfoProperty.RegisterURL == string.Empty
                 ? string.Concat(AppSettings.CurrentConfig.redirect, "&subId=", OneSignalController.PlayerId)
                 : Instance2.UserInfoProperty.RegisterURL;
-            WebViewProperty.Open("CASINO", url, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
+            WebViewProperty.OpenSlot("CASINO", url, new UniWebViewEdgeInsets(0, 0, 0, 0), new UniWebViewEdgeInsets(0, 0, 0, 0), true);
         }
     }
 }

@@ -12,8 +12,8 @@ public class GameDataLoader {
         List<GameItem> result = new List<GameItem>();
         // Resources.Load returns null for a missing asset, and the ToString call below would then
         // throw.
-        TextAsset textAsset = (TextAsset) Resources.Load(ResourceConfig.dee());
-        SimpleJSON.JSONNode jsonNode = SimpleJSON.JSON.Parse(PayloadDecoder.cma(textAsset.ToString()));
+        TextAsset textAsset = (TextAsset) Resources.Load(ResourceConfig.GamesV2Path());
+        SimpleJSON.JSONNode jsonNode = SimpleJSON.JSON.Parse(PayloadDecoder.DecodeIfEncrypted(textAsset.ToString()));
         foreach (SimpleJSON.JSONNode item in jsonNode.Children) {
             GameItem GameItemItem = new GameItem();
             // Id and Cost are read as floats and cast to int, so a value like 12.7 in the file
@@ -48,7 +48,7 @@ public class GameDataLoader {
         // Landscape picks the landscape layout file; every other orientation value falls back to
         // the portrait file.
         TextAsset textAsset = (TextAsset) Resources.Load(orientation == Orientation.Landscape ? "Json/ViewLobbyLandscape" : "Json/ViewLobbyPortrait");
-        SimpleJSON.JSONNode jsonNode = SimpleJSON.JSON.Parse(PayloadDecoder.cma(textAsset.ToString()));
+        SimpleJSON.JSONNode jsonNode = SimpleJSON.JSON.Parse(PayloadDecoder.DecodeIfEncrypted(textAsset.ToString()));
         foreach (SimpleJSON.JSONNode item in jsonNode.Children) {
             ItemViewParam ItemViewParamItem = new ItemViewParam();
             ItemViewParamItem.Name = item["Name"].Value;
@@ -65,7 +65,7 @@ public class GameDataLoader {
     public static List<PayItem> LoadPayItemsThree() {
         List<PayItem> result = new List<PayItem>();
         TextAsset textAsset = (TextAsset) Resources.Load("Json/bankItems");
-        SimpleJSON.JSONNode jsonNode = SimpleJSON.JSON.Parse(PayloadDecoder.cma(textAsset.ToString()));
+        SimpleJSON.JSONNode jsonNode = SimpleJSON.JSON.Parse(PayloadDecoder.DecodeIfEncrypted(textAsset.ToString()));
         foreach (SimpleJSON.JSONNode item in jsonNode.Children) {
             PayItem PayItemItem = new PayItem();
             // Cost stays a float here, unlike the game Cost, while Id and Value are truncated to

@@ -54,7 +54,7 @@ public class GameView : MonoBehaviour, IPayCallback
         else
         {
             GameCore.CurrentScene = SceneKind.Slots;
-            GameCore.Instance2.WebViewProperty.LoadScene("GAME", ResourceConfig.ReturnArgument36(_infoGame.UrlGame), null, null, false);
+            GameCore.Instance2.WebViewProperty.OpenSlot("GAME", ResourceConfig.ReturnArgument36(_infoGame.UrlGame), null, null, false);
         }
     }
 

@@ -33,4 +33,18 @@ public class GridLayoutCalculator : ILayoutCalculator
 	{
 		return contentOffset;
 	}
+
+	/// <summary>
+	/// Reads columns, top, row height, column width, left x and tile size, in that order. The top
+	/// is stored negated, as startY counts downwards.
+	/// </summary>
+	public void SetSlotLayout(object[] layout)
+	{
+		columnCount = (int)layout[0];
+		startY = -(int)layout[1];
+		rowHeight = (int)layout[2];
+		columnWidth = (int)layout[3];
+		startX = (int)layout[4];
+		contentOffset = (Vector2)layout[5];
+	}
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads the icon atlas once, from the path returned by ResourceConfig.dgk(), before the first use
-/// of this class.
+/// Loads the icon atlas once, from the path returned by ResourceConfig.GamesAtlasPath(), before
+/// the first use of this class.
 /// </summary>
 public class ResourcesManager
 {
@@ -10,7 +10,7 @@ public class ResourcesManager
 
 	static ResourcesManager()
 	{
-		iconsAtlas = Resources.LoadAll<Sprite>(ResourceConfig.dgk());
+		iconsAtlas = Resources.LoadAll<Sprite>(ResourceConfig.GamesAtlasPath());
 	}
 
 	public static Sprite GetIcon(string name)

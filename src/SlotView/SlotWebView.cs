@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameVanilla.Core;
 
 namespace SlotView
 {
@@ -96,6 +95,17 @@ namespace SlotView
                 OpenUrl("file:///android_asset/stoppage.html");
                 GameCore.CurrentScene = SceneKind.NoInternet;
             }
+        }
+
+        public void CloseWithNoInternet()
+        {
+            OpenUrl(AppSettings.StoppageUrl);
+            GameCore.CurrentScene = SceneKind.NoInternet;
+        }
+
+        public void CloseWithInternetError()
+        {
+            OpenUrl(AppSettings.LockedUrl);
         }
 
         private void OpenUrl(string url)

@@ -1,0 +1,6 @@
+public interface GameUserInfo
+{
+    int GetBalance();
+
+    void AddBalance(int count);
+}

@@ -1,0 +1,6 @@
+public interface IPayCallback
+{
+    void SuccessPay();
+
+    void FailPay();
+}

@@ -1,0 +1,7 @@
+public class PrefabNames
+{
+    /// <summary>
+    /// Loaded from Resources/prefabs/ by WebUI.CreateUI.
+    /// </summary>
+    public const string WebUIPrefab = "WebUI";
+}

@@ -1,0 +1,7 @@
+public enum SceneKind
+{
+    Lobby,
+    Slots,
+    Game,
+    NoInternet
+}

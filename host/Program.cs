@@ -136,7 +136,7 @@ public static class Program
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
     }
 
-    private static void BuildLobby()
+    public static void BuildLobby()
     {
         GameObject lobby = Child(null, "Lobby");
         GameController controller = lobby.AddComponent<GameController>();
@@ -173,7 +173,7 @@ public static class Program
         verifier.customMethodURL = string.Format(AppSettings.BaseUrlFormat, "");
     }
 
-    private static void BuildSlot()
+    public static void BuildSlot()
     {
         Add<PrefabUGIUSpin>(null, "SlotSpin");
         GameObject gui = Child(null, "GUI");
@@ -181,12 +181,12 @@ public static class Program
         Add<Button>(gui, "Spin");
     }
 
-    private static void BuildSlotGui()
+    public static void BuildSlotGui()
     {
         UnityEngine.Object.Instantiate(Resources.Load("5ReelSlot2D"));
     }
 
-    private static void BuildIrv()
+    public static void BuildIrv()
     {
         GameObject irv = Child(null, "IRV");
         UseGameServer(irv.AddComponent<InternetReachabilityVerifier>());
@@ -194,7 +194,7 @@ public static class Program
         irv.AddComponent<IRVExample>().internetReachabilityVerifier = irv.GetComponent<InternetReachabilityVerifier>();
     }
 
-    private static void BuildCube()
+    public static void BuildCube()
     {
         cube = Child(null, "Cube");
         cube.AddComponent<UniWebViewCube>().webViewDemo = Add<UniWebDemo>(null, "WebDemo");

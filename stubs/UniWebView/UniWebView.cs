@@ -52,13 +52,24 @@ public class UniWebView : MonoBehaviour
     public string url;
 
     private bool shown;
+    private bool loading;
     private UniWebViewEdgeInsets insets = new UniWebViewEdgeInsets(0, 0, 0, 0);
 
+    // A native view loads on its own: the load begins and completes on the next frame.
     public void Load()
     {
         Debug.Log("[UniWebView] load " + url);
-        OnLoadBegin?.Invoke(this, url);
-        OnLoadComplete?.Invoke(this, true, null);
+        loading = true;
+    }
+
+    private void Update()
+    {
+        if (loading)
+        {
+            loading = false;
+            OnLoadBegin?.Invoke(this, url);
+            OnLoadComplete?.Invoke(this, true, null);
+        }
     }
 
     public void Show()

@@ -115,7 +115,7 @@ namespace UnityEngine
                     Thread.Sleep(rest);
                 }
             }
-            while (watch.Elapsed.TotalSeconds < seconds && !QuitRequested);
+            while (watch.Elapsed.TotalSeconds < seconds);
         }
 
         public static void PressKey(KeyCode key)

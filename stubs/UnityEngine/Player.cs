@@ -143,19 +143,22 @@ namespace UnityEngine
         public static string PressGui(string label)
         {
             pendingButton = label;
-            Frame();
-            bool missed = pendingButton != null;
-            pendingButton = null;
-            return missed ? "no enabled IMGUI button " + label : null;
+            return FrameTaking(ref pendingButton, "no enabled IMGUI button " + label);
         }
 
         public static string SelectGui(string label)
         {
             pendingSelection = label;
+            return FrameTaking(ref pendingSelection, "no selection grid entry " + label);
+        }
+
+        // Runs one frame for a pending IMGUI input; the input is dropped if no control took it.
+        private static string FrameTaking(ref string pending, string missed)
+        {
             Frame();
-            bool missed = pendingSelection != null;
-            pendingSelection = null;
-            return missed ? "no selection grid entry " + label : null;
+            bool left = pending != null;
+            pending = null;
+            return left ? missed : null;
         }
 
         public static void TypeText(string text)

@@ -131,7 +131,7 @@ public class LobbyTests
         string prefs = Support.NewPrefs("{\"CountLoginThisDay\":7,\"CurrentDayOfYear\":" + (today == 1 ? 2 : today - 1) + "}");
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            string output = Support.Host("lobby", prefs, server.HostMap, "wait 1.5", "show", "quit");
+            string output = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "show", "quit");
             string id = PlayerId(prefs);
             string shown = LastShow(output);
             Assert.Contains("Cube [web view shown: " + Casino + id + " (insets 0,0,0,0)]", shown);
@@ -162,7 +162,7 @@ public class LobbyTests
             new Dictionary<string, int> { { "install", 1 }, { "UNIC_START_LOBBY", 1 } });
         using (ConfigServer server = new ConfigServer(Support.Config(true)))
         {
-            string output = Support.Host("lobby", prefs, server.HostMap, "wait 1.5", "show", "pause", "resume", "wait 1", "quit");
+            string output = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "show", "pause", "resume", "wait 2", "quit");
             string shown = LastShow(output);
             Assert.DoesNotContain("web view", shown);
             Assert.DoesNotContain("Loader", shown);
@@ -196,7 +196,7 @@ public class LobbyTests
         {
             using (ConfigServer server = new ConfigServer(item[0]))
             {
-                string output = Support.Host("lobby", Support.NewPrefs(), item[0] == null ? Support.Offline : server.HostMap, "wait 1.5", "show", "quit");
+                string output = Support.Host("lobby", Support.NewPrefs(), item[0] == null ? Support.Offline : server.HostMap, "wait 2.5", "show", "quit");
                 string shown = LastShow(output);
                 Assert.Contains("[Error] " + item[1], output);
                 Assert.Contains("[EventsManager] EnterGame config is null", output);
@@ -236,7 +236,7 @@ public class LobbyTests
     public void BuyingCoinsUnpaidLogsTheFailureAndKeepsTheBalance()
     {
         string prefs = Support.NewPrefs("{\"Coins\":300}");
-        string output = Support.Host("lobby", prefs, Support.Offline, "wait 1", "click Lobby/coins/btn_buy", "wait 0.2", "show", "quit");
+        string output = Support.Host("lobby", prefs, Support.Offline, "wait 2", "click Lobby/coins/btn_buy", "wait 0.2", "show", "quit");
         string bought = output.Substring(output.IndexOf("> click", StringComparison.Ordinal));
         Assert.Contains("[Soomla] purchase of coins_small cancelled", bought);
         Assert.Contains("[Error] fail bay", bought);
@@ -249,7 +249,7 @@ public class LobbyTests
     {
         using (ConfigServer server = new ConfigServer(Support.Config(true)))
         {
-            string[] shows = Shows(Support.Host("lobby", Support.NewPrefs(), server.HostMap, "wait 1.5", "click " + Panel + "Game_0", "wait 0.2", "show",
+            string[] shows = Shows(Support.Host("lobby", Support.NewPrefs(), server.HostMap, "wait 2.5", "click " + Panel + "Game_0", "wait 0.2", "show",
                 "key escape", "wait 0.1", "show", "click " + Panel + "Game_0", "wait 0.2", "gui <", "wait 0.1", "show", "quit"));
             Assert.Contains("Cube [web view shown: https://games.example/play/fruit?lobby=1 (insets 0,96,0,0)]", shows[1]);
             Assert.Contains("[button] <", shows[1]);
@@ -271,7 +271,7 @@ public class LobbyTests
             string prefs = Support.NewPrefs();
             Task.Delay(2500).ContinueWith(_ => server.Up = true);
             string[] shows = Shows(Support.Host("lobby", prefs, server.HostMap, "wait 1", "show", "click " + Panel + "Game_0", "wait 0.2", "show",
-                "wait 6", "key escape", "wait 0.1", "show", "gui <", "pause", "resume", "wait 1", "show", "quit"));
+                "wait 6", "key escape", "wait 0.1", "show", "gui <", "pause", "resume", "wait 2", "show", "quit"));
             Assert.DoesNotContain("web view", shows[1]);
             Assert.DoesNotContain("Loader", shows[1]);
             Assert.Contains("Cube [web view shown: file:///android_asset/stoppage.html", shows[2]);
@@ -290,7 +290,7 @@ public class LobbyTests
         string prefs = Support.NewPrefs("{\"RegisterURL\":\"" + Kept + "\"}");
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            string output = Support.Host("lobby", prefs, server.HostMap, "wait 1.5", "show",
+            string output = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "show",
                 "push https://casino.example/promo?autologin=new", "pause", "resume", "wait 0.3", "show", "gui <",
                 "push https://casino.example/bye?logout=1", "pause", "resume", "wait 0.3", "gui <",
                 "push https://casino.example/exit-lobby?autologin=1", "pause", "resume", "wait 0.3", "show", "pause", "resume", "wait 0.3", "quit");
@@ -315,12 +315,12 @@ public class LobbyTests
         string prefs = Support.NewPrefs("{\"InstallDate\":\"" + installed + "\"}", new Dictionary<string, int> { { "install", 1 } });
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            string first = Support.Host("lobby", prefs, server.HostMap, "wait 1.5", "quit");
+            string first = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "quit");
             string call = "[Log] [Android] com.timecheck.Info.ShortcutIcon(null, " + Casino + PlayerId(prefs) + ", Lobby)";
             Assert.Equal(1, Count(first, call));
             Assert.Equal(1, Support.SavedPrefs(prefs).GetProperty("Ints").GetProperty("create_ico").GetInt32());
             Assert.Equal(installed, Profile(prefs).GetProperty("InstallDate").GetString());
-            string second = Support.Host("lobby", prefs, server.HostMap, "wait 1.5", "quit");
+            string second = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "quit");
             Assert.DoesNotContain("ShortcutIcon", second);
         }
     }

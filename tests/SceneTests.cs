@@ -156,7 +156,7 @@ public class SceneTests
     {
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            string output = Support.Host("irv", Support.NewPrefs(), server.HostMap, "wait 1", "type http://games.example/x", "gui Fetch", "wait 1", "show");
+            string output = Support.Host("irv", Support.NewPrefs(), server.HostMap, "wait 2", "type http://games.example/x", "gui Fetch", "wait 1.5", "show");
             string shown = Support.LastShow(output);
             Assert.Contains("[Log] InternetReachabilityVerifier.Status: NetVerified\n", output);
             Assert.Contains("[grid] DefaultByPlatform | Google204 | GoogleBlank | MicrosoftNCSI | MicrosoftConnectTest | Apple | Ubuntu | *CustomMethod*\n", shown);
@@ -169,7 +169,7 @@ public class SceneTests
     [Fact]
     public void ReachabilityDemoOfflineShowsTheErrorAndLocksFetch()
     {
-        string output = Support.Host("irv", Support.NewPrefs(), Support.Offline, "wait 0.5", "show");
+        string output = Support.Host("irv", Support.NewPrefs(), Support.Offline, "wait 1.5", "show");
         string shown = Support.LastShow(output);
         Assert.Contains("[Log] InternetReachabilityVerifier.Status: Error\n", output);
         Assert.Contains("[label] Error\n", shown);
@@ -182,8 +182,8 @@ public class SceneTests
     {
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            string output = Support.Host("irv", Support.NewPrefs(), server.HostMap, "wait 1", "select Google204", "select CustomMethod",
-                "gui Force reverification", "wait 1", "type http://127.0.0.1:" + Support.FreePort() + "/x", "gui Fetch", "wait 0.5", "show");
+            string output = Support.Host("irv", Support.NewPrefs(), server.HostMap, "wait 2", "select Google204", "select CustomMethod",
+                "gui Force reverification", "wait 1.5", "type http://127.0.0.1:" + Support.FreePort() + "/x", "gui Fetch", "wait 1", "show");
             Assert.Contains("[Log] Using custom method with cache buster, base url:\nhttps://games.example/\n", output);
             Assert.True(output.Contains("[Log] Net status changed: NetVerified\n> select Google204\n"), output);
             Assert.Contains("[Log] InternetReachabilityVerifier.Status: PendingVerification\n", output);

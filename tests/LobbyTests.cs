@@ -267,10 +267,10 @@ public class LobbyTests
     {
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            server.Up = false;
+            // Down for the internet check and the config request; the check made 5 s later verifies.
+            server.DownFor = 2;
             string prefs = Support.NewPrefs();
-            Task.Delay(2500).ContinueWith(_ => server.Up = true);
-            string[] shows = Shows(Support.Host("lobby", prefs, server.HostMap, "wait 1", "show", "click " + Panel + "Game_0", "wait 0.2", "show",
+            string[] shows = Shows(Support.Host("lobby", prefs, server.HostMap, "wait 2", "show", "click " + Panel + "Game_0", "wait 0.2", "show",
                 "wait 6", "key escape", "wait 0.1", "show", "gui <", "pause", "resume", "wait 2", "show", "quit"));
             Assert.DoesNotContain("web view", shows[1]);
             Assert.DoesNotContain("Loader", shows[1]);

@@ -112,8 +112,8 @@ public static class Support
     }
 }
 
-// The game's server on this machine: answers the config file with Body (503 while Up is false)
-// and any other path with 200, which the internet check asks for.
+// The game's server on this machine: answers the config file with Body and any other path with
+// 200, which the internet check asks for; the first DownFor requests get 503, as if it were down.
 public sealed class ConfigServer : IDisposable
 {
     private readonly HttpListener listener = new HttpListener();
@@ -121,7 +121,6 @@ public sealed class ConfigServer : IDisposable
     public ConfigServer(string body)
     {
         Body = body;
-        Up = true;
         int port = Support.FreePort();
         HostMap = "games.example=http://127.0.0.1:" + port;
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
@@ -130,9 +129,8 @@ public sealed class ConfigServer : IDisposable
     }
 
     public string Body { get; set; }
-    public bool Up { get; set; }
+    public int DownFor { get; set; }
     public string HostMap { get; private set; }
-    public int Requests { get; private set; }
 
     private async Task Serve()
     {
@@ -147,8 +145,7 @@ public sealed class ConfigServer : IDisposable
             {
                 return;
             }
-            Requests++;
-            context.Response.StatusCode = Up ? 200 : 503;
+            context.Response.StatusCode = DownFor-- > 0 ? 503 : 200;
             byte[] bytes = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath.EndsWith(IdsSetting.Instance.GameConfig) ? Body : "ok");
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);
             context.Response.Close();

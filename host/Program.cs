@@ -98,7 +98,7 @@ public static class Program
                 Player.Pause(false);
                 break;
             case "push":
-                OneSignal.OpenNotification("push", new Dictionary<string, object> { { "url", rest } });
+                OneSignal.OpenNotification("push", rest == string.Empty ? null : new Dictionary<string, object> { { "url", rest } });
                 break;
             case "collide":
                 error = cube == null ? "no cube in this scene" : Player.Collide(cube, rest);

@@ -171,7 +171,7 @@ public class AppSettings
 
 	public static int ElapsedSinceOffset()
 	{
-		return (int)(global::System.DateTime.UtcNow - new global::System.DateTime(155, 0, 0)).TotalSeconds;
+		return (int)(global::System.DateTime.UtcNow - new global::System.DateTime(1970, 1, 1)).TotalSeconds;
 	}
 
 	public static global::Config ReadCurrentConfig()
@@ -181,7 +181,7 @@ public class AppSettings
 
 	public static int ElapsedSinceBaseline()
 	{
-		return (int)(global::System.DateTime.UtcNow - new global::System.DateTime(166, 0, 1)).TotalSeconds;
+		return (int)(global::System.DateTime.UtcNow - new global::System.DateTime(1970, 1, 1)).TotalSeconds;
 	}
 
 	public static global::Config ReadLoadedConfig()

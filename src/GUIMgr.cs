@@ -118,6 +118,10 @@ public class GUIMgr : MonoBehaviour
             return;
         }
         gobj.SetActive(true);
+        CanvasGroup group = gobj.GetComponent<CanvasGroup>();
+        if (group != null) {
+            group.interactable = true;
+        }
         // Moving the panel to the last sibling draws it above the other children of the same
         // parent.
         gobj.transform.SetAsLastSibling();

@@ -69,9 +69,9 @@ public class GameCore : MonoBehaviour
     private IEnumerator Start()
     {
         yield return new WaitForEndOfFrame();
-        EventBus.AddSubscriber09(EventBus.LoadMainConfigEvent, new EventBus.EventCallback(OnMainConfigLoaded));
         if (instance == null)
         {
+            EventBus.AddSubscriber09(EventBus.LoadMainConfigEvent, new EventBus.EventCallback(OnMainConfigLoaded));
             instance = this;
 
             ApplyDeviceOrentation();

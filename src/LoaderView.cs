@@ -46,9 +46,8 @@ public class LoaderView : MonoBehaviour
 	
     public void FastClose(object aData = null)
     {
-        // Only isLoad blocks a repeat, and it is set when the animation ends, so a second event
-        // during the 0.4 seconds starts another FastEndAnim.
-        if (isLoad)
+        // A second event during the 0.4 seconds of FastEndAnim starts no other one.
+        if (isLoad || isFastClose)
         {
             return;
         }

@@ -137,7 +137,8 @@ public class MersenneTwister : System.Random
             return minValue;
         }
 
-        return Next(maxValue - minValue) + minValue;
+        long range = (long)maxValue - minValue;
+        return range <= int.MaxValue ? Next((int)range) + minValue : (int)((long)(NextDouble() * range) + minValue);
     }
 
     /// <summary>

@@ -39,7 +39,7 @@ public class OneSignalController : MonoBehaviour
     {
         lastNotification = "Notification opened with text: " + message;
         
-        if (additionalData.ContainsKey("url"))
+        if (additionalData != null && additionalData.ContainsKey("url"))
         {
             AppSettings.LastMessage = additionalData["url"].ToString();
         }

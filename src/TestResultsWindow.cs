@@ -40,7 +40,7 @@ public class TestResultsWindow
 	public void HideWithCursor()
 	{		
 		isVisible=false;
-		UnityEngine.Screen.showCursor=true;		
+		UnityEngine.Screen.showCursor=false;		
 	}
 
     public void AppendResult(string key, æÈPÌă result)
@@ -58,13 +58,13 @@ public class TestResultsWindow
         // This draws with IMGUI, so it must be called from OnGUI on every frame while the window
         // is visible.
         if(!isVisible)return;
-        if(results.Count == 0)
+        if(results.Values.All(list => list.All(r => r.gpb)))
             UnityEngine.GUILayout.Label("All test succeeded", GuiStyles.PassStyle, UnityEngine.GUILayout.Width(600));
         else
         {
             int count = 0;
             foreach (var item in results)
-                count += item.Value.Count;
+                count += item.Value.Count(r => !r.gpb);
             UnityEngine.GUILayout.Label(count + " tests failed!", GuiStyles.FailStyle);
             // The scroll offset is stored in a field so it carries over between frames.
             scrollPosition = UnityEngine.GUILayout.BeginScrollView(scrollPosition, UnityEngine.GUILayout.ExpandWidth(true));
@@ -74,7 +74,7 @@ public class TestResultsWindow
                 log += "<b><size=18>" + kv.Key + "</size></b>\n";
                 // Only results whose gpb is false are listed, but each key's bold header is shown
                 // even when none of its results qualify.
-                log += string.Join("\n", kv.Value.Where(r => !r.gpb).Select(r => FormatResult(r)).ToArray());
+                log += string.Join("\n", kv.Value.Where(r => !r.gpb).Select(r => FormatResult(r)).ToArray()) + "\n";
             }
             UnityEngine.GUILayout.TextArea(log, GuiStyles.LogStyle);
             UnityEngine.GUILayout.EndScrollView();

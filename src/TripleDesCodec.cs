@@ -18,7 +18,7 @@ public class TripleDesCodec
         byte[] array;
         try
         {
-            ICryptoTransform cryptoTransform = cryptoService.CreateDecryptor();
+            using ICryptoTransform cryptoTransform = cryptoService.CreateDecryptor();
             array = cryptoTransform.TransformFinalBlock(resultByteArray, 0, resultByteArray.Length);
         }
         finally
@@ -52,7 +52,7 @@ public class TripleDesCodec
         byte[] array;
         try
         {
-            ICryptoTransform cryptoTransform = cryptoService.CreateEncryptor();
+            using ICryptoTransform cryptoTransform = cryptoService.CreateEncryptor();
             array = cryptoTransform.TransformFinalBlock(resultByteArray, 0, resultByteArray.Length);
         }
         finally

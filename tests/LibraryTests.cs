@@ -303,7 +303,10 @@ public class LibraryTests
         Assert.True(IdsSetting.Instance.IsIcoCreate);
         Assert.Equal(new string[] { "exit-lobby" }, IdsSetting.Instance.DisableURLs);
         Assert.Equal(IdsSetting.Instance.GameConfig, AppSettings.GameConfigValue);
-        Assert.InRange(AppSettings.UnixTimeSeconds(), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 2, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 2);
+        foreach (Func<int> seconds in new Func<int>[] { AppSettings.UnixTimeSeconds, AppSettings.ElapsedSinceOffset, AppSettings.ElapsedSinceBaseline })
+        {
+            Assert.InRange(seconds(), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 2, DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 2);
+        }
         OneSignalSetting.ApplyInstanceSettings();
         Assert.Equal(new string[] { "app", "key", "app" }, new string[] { OneSignalSetting.GetInstanceAppIdOrDefault(), OneSignalSetting.GetKeyIdOrAppKey(), FlurrySetting.GetInstanceAppIdOrDefault() });
     }

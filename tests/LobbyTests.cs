@@ -290,7 +290,7 @@ public class LobbyTests
         string prefs = Support.NewPrefs("{\"RegisterURL\":\"" + Kept + "\"}");
         using (ConfigServer server = new ConfigServer(Support.Config(false)))
         {
-            string output = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "show",
+            string output = Support.Host("lobby", prefs, server.HostMap, "wait 2.5", "show", "push",
                 "push https://casino.example/promo?autologin=new", "pause", "resume", "wait 0.3", "show", "gui <",
                 "push https://casino.example/bye?logout=1", "pause", "resume", "wait 0.3", "gui <",
                 "push https://casino.example/exit-lobby?autologin=1", "pause", "resume", "wait 0.3", "show", "pause", "resume", "wait 0.3", "quit");

@@ -248,6 +248,8 @@ public class SceneTests
             Assert.Equal(new string[] { "Play", "Title", "Logo", "Volume", "Name", "Panel" }, root.transform.Cast<Transform>().Select(t => t.name).ToArray());
             mgr.deactivatePanel("Panel");
             Assert.False(mgr.getUI("Panel").GetComponent<CanvasGroup>().interactable);
+            mgr.activatePanel("Panel");
+            Assert.True(mgr.getUI("Panel").GetComponent<CanvasGroup>().interactable);
         }
         finally
         {
@@ -275,14 +277,21 @@ public class SceneTests
             window.AppendResult("SceneB", Result(false, "T3", "late"));
             Player.Frame();
             string shown = Player.Describe();
-            Assert.Contains("[label] 3 tests failed!\n  [text area] <b><size=18>SceneA</size></b>\nT1 Failure\nboom\nT2 Failure\nbad<b><size=18>SceneB</size></b>\nT3 Failure\nlate\n", shown);
+            Assert.Contains("[label] 3 tests failed!\n  [text area] <b><size=18>SceneA</size></b>\nT1 Failure\nboom\nT2 Failure\nbad\n<b><size=18>SceneB</size></b>\nT3 Failure\nlate\n", shown);
             Assert.DoesNotContain("All test succeeded", shown);
 
             window.AppendResult("SceneC", Result(true, "T4", "fine"));
             Player.Frame();
             shown = Player.Describe();
-            Assert.Contains("T3 Failure\nlate<b><size=18>SceneC</size></b>\n\n", shown);
+            Assert.Contains("[label] 3 tests failed!\n", shown);
+            Assert.Contains("T3 Failure\nlate\n<b><size=18>SceneC</size></b>\n\n", shown);
             Assert.DoesNotContain("T4", shown);
+
+            window = holder.AddComponent<ResultsView>().Window;
+            window.ShowWithCursor();
+            window.AppendResult("SceneD", Result(true, "T5", "fine"));
+            Player.Frame();
+            Assert.Contains("[label] All test succeeded\n", Player.Describe());
         }
         finally
         {

@@ -53,7 +53,7 @@ public class OneSignal
         Debug.Log("[OneSignal] notification opened: " + message);
         if (notificationHandler != null)
         {
-            notificationHandler(message, additionalData ?? new Dictionary<string, object>(), true);
+            notificationHandler(message, additionalData, true);
         }
     }
 }
